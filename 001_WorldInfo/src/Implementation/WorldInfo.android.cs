@@ -58,6 +58,7 @@ namespace WorldInfo.Implementation
                 var stream = assembly.GetManifestResourceStream(path);
                 if (stream == null) throw new FileNotFoundException($"Unable to open file at path {path}.", new IOException("Unable to open stream from the file. May be file doesn't exists at the path or is corru."));
                 byte[] bytes;
+                using (stream)
                 using (var ms = new MemoryStream())
                 {
                     stream.CopyTo(ms);
