@@ -21,8 +21,8 @@ namespace WorldInfo.Implementation
         {
             // A new World is deserialized on each call, so setting Icon below does not touch
             // earlier results.
-            var countires = GetWorldCountries();
-            var list = countires.Countries.ToList();
+            var countries = GetWorldCountries();
+            var list = countries.Countries.ToList();
             // The flag resource is keyed by the lowercased ShortName, e.g. "US" -> "Flags/us.png";
             // one missing or empty flag throws and fails the whole call.
             list.ForEach(x => x.Icon = GetBytesFromResource($"Flags/{x.ShortName.ToLowerInvariant()}.png"));
